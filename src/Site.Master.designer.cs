@@ -1,0 +1,9 @@
+namespace WebApplication2
+{
+    public partial class SiteMaster
+    {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HeadContent;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+    }
+}
