@@ -65,7 +65,7 @@ namespace WebApplication2
             symbolpalette.ShowPaletteItemText = false;
 
             // Must match the client-side id of the diagram that palette items are dropped onto.
-            symbolpalette.DiagramId = "DiagramContent";
+            symbolpalette.DiagramId = Diagram1.ClientID;
 
             //Setting Basic Shape Palette
             symbolpalette.Model.Palettes.Add(GenerateBasicShapes());
@@ -156,6 +156,8 @@ namespace WebApplication2
             palatte.AppendChild(connectorStraightOpenDash);
             palatte.AppendChild(connectorBezierOpen);
             palatte.AppendChild(connectorBezierOpenDash);
+            palatte.AppendChild(connectorBezierFilled);
+            palatte.AppendChild(connectorBezierFilledDash);
 
             return palatte;
         }
