@@ -1,7 +1,7 @@
 // Stand-in for the server side of the diagram library that Default.aspx.cs uses, which cannot be had
 // here: its model classes and its Diagram and SymbolPalette controls, with only the members that the
-// site calls. Each control renders an element with its client id and its whole model as JSON in the
-// element's data-model attribute; the library's client script, which draws the diagram, is not rebuilt.
+// site calls. Each control renders an element with its client id and its whole model as JSON for its
+// text; the library's client script, which draws the diagram, is not rebuilt.
 namespace Syncfusion.JavaScript.DataVisualization.DiagramEnums
 {
     public enum Shapes { Ellipse, Rectangle, Path }
@@ -135,7 +135,8 @@ namespace Syncfusion.JavaScript.Web
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings {
             ContractResolver = new CamelCasePropertyNamesContractResolver(),
             Converters = { new StringEnumConverter(new CamelCaseNamingStrategy()) },
-            NullValueHandling = NullValueHandling.Ignore
+            NullValueHandling = NullValueHandling.Ignore,
+            Formatting = Formatting.Indented
         };
 
         public T Model { get; } = new T();
@@ -143,8 +144,8 @@ namespace Syncfusion.JavaScript.Web
         protected override void Render(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
-            writer.AddAttribute("data-model", JsonConvert.SerializeObject(Model, Settings));
-            writer.RenderBeginTag(HtmlTextWriterTag.Div);
+            writer.RenderBeginTag(HtmlTextWriterTag.Pre);
+            writer.WriteEncodedText(JsonConvert.SerializeObject(Model, Settings));
             writer.RenderEndTag();
         }
     }

@@ -29,16 +29,16 @@ namespace WebApplication2.Tests
             ProcessStartInfo start = new ProcessStartInfo("bash", Path.Combine(root, "start.sh"));
             start.Environment["PORT"] = "8095";
             process = Process.Start(start);
-            DateTime deadline = DateTime.Now.AddMinutes(3);
-            while (true) {
+            for (DateTime deadline = DateTime.Now.AddMinutes(3); DateTime.Now < deadline; Thread.Sleep(500)) {
                 try {
                     if (SiteTests.Browser().GetAsync("About.aspx").Result.IsSuccessStatusCode) {
                         return;
                     }
-                } catch (AggregateException) when (DateTime.Now < deadline) {
+                } catch (AggregateException) {
                 }
-                Thread.Sleep(500);
             }
+            process.Kill(true);
+            throw new TimeoutException("The site did not start.");
         }
 
         public void Dispose()
@@ -95,7 +95,7 @@ namespace WebApplication2.Tests
 
         private static JsonNode Model(string page, string id)
         {
-            return JsonNode.Parse(WebUtility.HtmlDecode(Regex.Match(page, "id=\"" + id + "\" data-model=\"([^\"]*)\"").Groups[1].Value));
+            return JsonNode.Parse(WebUtility.HtmlDecode(Regex.Match(page, "id=\"" + id + "\">([^<]*)<").Groups[1].Value));
         }
 
         [Fact]
