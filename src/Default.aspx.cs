@@ -119,31 +119,31 @@ namespace WebApplication2
             palatte.Expanded = false;
 
             //Creating Connectors
-            Connector connectorOrthogonalFilled = CreateConnectors("orthogonalLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorOrthogonalFilled = CreateConnectors("orthogonalLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
             // Every connector runs from (0,0) to (40,40), the span of a 40 by 40 shape item. "4 4"
             // is a dash array of 4-unit dashes and 4-unit gaps; the plain variants pass null.
-            Connector connectorOrthogonalFilledDash = CreateConnectors("orthogonalLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorOrthogonalFilledDash = CreateConnectors("orthogonalLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
-            Connector connectorOrthogonalOpen = CreateConnectors("orthogonalLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorOrthogonalOpen = CreateConnectors("orthogonalLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
-            Connector connectorOrthogonalOpenDash = CreateConnectors("orthogonalLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorOrthogonalOpenDash = CreateConnectors("orthogonalLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Orthogonal, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
-            Connector connectorStraightFilled = CreateConnectors("straightLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorStraightFilled = CreateConnectors("straightLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
-            Connector connectorStraightFilledDash = CreateConnectors("straightLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorStraightFilledDash = CreateConnectors("straightLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
-            Connector connectorStraightOpen = CreateConnectors("straightLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorStraightOpen = CreateConnectors("straightLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
-            Connector connectorStraightOpenDash = CreateConnectors("straightLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorStraightOpenDash = CreateConnectors("straightLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Straight, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
-            Connector connectorBezierOpen = CreateConnectors("bezierLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorBezierOpen = CreateConnectors("bezierLine1", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
-            Connector connectorBezierOpenDash = CreateConnectors("bezierLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorBezierOpenDash = CreateConnectors("bezierLine2", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.OpenArrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
-            Connector connectorBezierFilled = CreateConnectors("bezierLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), null);
+            Connector connectorBezierFilled = CreateConnectors("bezierLine3", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), null);
 
-            Connector connectorBezierFilledDash = CreateConnectors("bezierLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint((float)0, (float)0), new DiagramPoint((float)40, (float)40)), "4 4");
+            Connector connectorBezierFilledDash = CreateConnectors("bezierLine4", Syncfusion.JavaScript.DataVisualization.DiagramEnums.DecoratorShapes.Arrow, new Line(Syncfusion.JavaScript.DataVisualization.DiagramEnums.Lines.Bezier, new DiagramPoint(0, 0), new DiagramPoint(40, 40)), "4 4");
 
             //Adding connectors to Palette
             palatte.AppendChild(connectorOrthogonalFilled);
